@@ -43,8 +43,6 @@ public class BotSpawn : MonoBehaviour {
         // Random.Range with ints excludes the max, so Limite falls in [min, max - 1].
         if (!DefinirSpawn) { Limite = Random.Range(SetearCuracion.BotSetearMinSpawnStatic,SetearCuracion.BotSetearMaxSpawnStatic); }
 
-        // Sized once here; a later larger Limite from RecargaComprobarMision would overflow this
-        // array at MisionSpawns[cantidad].
         MisionSpawns = new GameObject[Limite];
 	}
 	
@@ -211,6 +209,7 @@ public class BotSpawn : MonoBehaviour {
         if (MisionVivos == 0)
         {
             Limite = Random.Range(SetearCuracion.BotSetearMinSpawnStatic,SetearCuracion.BotSetearMaxSpawnStatic);
+            MisionSpawns = new GameObject[Limite];
             cantidad = 0;
         }
     }

@@ -55,6 +55,7 @@ public class CeldaDistanciaJugador : MonoBehaviour {
                     if (Instanteados[cantidadM] != null)
                     {
                         Destroy(Instanteados[cantidadM]);
+                        GuardarCeldas.MisSpawns --;
                     }
                     cantidadM ++;
                 }
@@ -68,28 +69,25 @@ public class CeldaDistanciaJugador : MonoBehaviour {
         for (int i = 0; i < MiData.MisMontañas.Length; i++)
         {
             distanciaInstanteo = Funciones.SacaDistancia(MiData.MisMontañas[i], PlayerStatico.Player1.transform.position);
-            
-            // Only empty slots are considered, so the destroy branch below never runs with a live
-            // instance.
-            if (Instanteados[i] == null)
+
+            // An empty slot in range is filled, and a live one out of range is destroyed.
+            if (distanciaInstanteo <= limiteDistanciaInstanteo)
             {
-                if (distanciaInstanteo <= limiteDistanciaInstanteo)
+                if (Instanteados[i] == null)
                 {
                     Instanteados[i] = Instantiate(MiInstantea.MisPlani[i], MiData.MisMontañas[i], MiInstantea.MisPlani[i].transform.rotation);
-                    // Keeps GuardarCeldas.MisSpawns counting live instances; the per-frame removal
-                    // above does not decrement it.
+                    // Keeps GuardarCeldas.MisSpawns counting live instances.
                     GuardarCeldas.MisSpawns ++;
 
                     Instanteados[i].transform.parent = MiMundo.transform;
                 }
-                else
+            }
+            else
+            {
+                if (Instanteados[i] != null)
                 {
-                    if (Instanteados[i] != null)
-                    {
-                        Destroy(Instanteados[i]);
-                        GuardarCeldas.MisSpawns --;
-                    }
-                    
+                    Destroy(Instanteados[i]);
+                    GuardarCeldas.MisSpawns --;
                 }
             }
         }

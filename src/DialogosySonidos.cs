@@ -123,8 +123,8 @@ public class DialogosySonidos : MonoBehaviour {
                 MiText.text = MisDialogos[cantidad];
                 if (Player1AudiosSource.isPlaying == false) {
                     MiBoton.interactable = true;
-                    if (MisAudiosIngles[cantidad] != null) {
-                        Player1AudiosSource.PlayOneShot(MisAudiosIngles[cantidad], volumen);
+                    if (MisAudios[cantidad] != null) {
+                        Player1AudiosSource.PlayOneShot(MisAudios[cantidad], volumen);
                     }
                     Orden = false;
                 }

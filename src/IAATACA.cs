@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Laser attacks counted in frames, so fire rates depend on frame rate. An ally targets objects
-/// tagged "Bot"; otherwise the targets are tagged "BotAliado".
+/// tagged "Bot"; an enemy targets the player, or with AtacaOtrosBots objects tagged "BotAliado".
 /// </summary>
 public class IAATACA : MonoBehaviour {
     public bool Aliado;
@@ -37,7 +37,12 @@ public class IAATACA : MonoBehaviour {
 
 	void Update () {
         if (Aliado == false) {
-            IaEnemigaVsBotsAliados();
+            if (AtacaOtrosBots) {
+                IaEnemigaVsBotsAliados();
+            }
+            else {
+                IaEnemiga();
+            }
         }
         else if (Aliado == true) {
             IaAliada();
@@ -152,6 +157,7 @@ public class IAATACA : MonoBehaviour {
     void IaEnemiga() {
         if (PlayerStatico.Player1 != null) {
             if (PlayerVida == null) {
+                PlayerVida = PlayerStatico.Player1.GetComponent<Vida>();
             }
         }
         if (MiIA == null) {
@@ -183,7 +189,6 @@ public class IAATACA : MonoBehaviour {
                 }
                 if (posibilidad == 100) {
 
-                    // The damage goes to PlayerVida, which this method reads but never assigns.
                     PlayerVida.MiVida = PlayerVida.MiVida - Mivida.Ataque;
                     if (MiLine != null) {
                         MiPosi[0] = this.transform.position;

@@ -82,6 +82,10 @@ public class IAPRO : MonoBehaviour {
         {
             DistanciaDePosicion = Funciones.SacaDistancia(MiPosiciones[MiCantidad], transform.position);
 
+            DistanciaExactaX= MiPosiciones[MiCantidad].x- transform.position.x;
+            DistanciaExactaY = MiPosiciones[MiCantidad].y - transform.position.y;
+            DistanciaExactaZ = MiPosiciones[MiCantidad].z - transform.position.z;
+
             if (DistanciaExactaX<0)
             {
                 Nx = -1;
@@ -108,12 +112,6 @@ public class IAPRO : MonoBehaviour {
             {
                 Nz = 1;
             }
-
-            // The sign flags above were computed from the previous refresh's offsets, so Nx, Ny
-            // and Nz lag one refresh behind these new values.
-            DistanciaExactaX= MiPosiciones[MiCantidad].x- transform.position.x;
-            DistanciaExactaY = MiPosiciones[MiCantidad].y - transform.position.y;
-            DistanciaExactaZ = MiPosiciones[MiCantidad].z - transform.position.z;
 
             // With signs matching, this is the sum of absolute X and Z offsets; if both are zero
             // the division below yields NaN.
