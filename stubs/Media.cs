@@ -59,9 +59,9 @@ namespace UnityEngine
     {
         public AudioClip clip;
         AudioClip last;
-        float started;
+        float startTime;
 
-        public bool isPlaying { get { return !(last is null) && Time.time < started + last.length; } }
+        public bool isPlaying { get { return !(last is null) && Time.time < startTime + last.length; } }
 
         /// <summary>The clip that plays now, for the host.</summary>
         public AudioClip playingClip { get { return isPlaying ? last : null; } }
@@ -70,7 +70,7 @@ namespace UnityEngine
         {
             if (clip is null) { return; }
             last = clip;
-            started = Time.time;
+            startTime = Time.time;
         }
 
         public void Stop() { last = null; }
