@@ -82,7 +82,7 @@ static class Program
         Objeto("Misiones", new Vector3(), mundo.transform).AddComponent<MisionesEventos>().ObjetosDeMision = objetosDeMision;
         Objeto("Suelo", new Vector3(0, -100010, 0), mundo.transform).AddComponent<Collider>().radius = 100000;
         Host.Register("PREFABs/Mundo4", mundo);
-        UnityEngine.Object.Instantiate(mundo);
+        UnityEngine.Object.Instantiate(mundo).name = "Mundo4";
 
         Host.Hold(KeyCode.W);
         for (int cuadro = 1; cuadro <= 600; cuadro++)

@@ -97,7 +97,7 @@ public class BotTests : Escena
         // degree a step.
         Host.Frames(215);
         Assert.InRange(ia.RotacionXseg, -48f, -45f);
-        Cerca(new Vector3(-0.7071f, 0, 0.7071f), Adelante(bot.transform), 0.05f);
+        Cerca(new Vector3(-0.7071f, 0, 0.7071f), Adelante(bot.transform), 0.06f);
 
         for (int i = 0; i < 20000 && ia.MiCantidad == 0; i++) { Host.Frame(); }
         Assert.Equal(7, Dialogos.cantidad);

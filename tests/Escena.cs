@@ -73,7 +73,8 @@ public abstract class Escena : IDisposable
 
     /// <summary>
     /// The camera at the origin looking along +Z, the dialogue box (164 lines in each language, a clip
-    /// and a portrait each), the settings object, and the ship in front of the camera.
+    /// and a portrait each), the settings object (after the dialogue box, so that a loaded line plays over
+    /// line 0), and the ship in front of the camera.
     /// </summary>
     protected GameObject Jugador(Vector3 posicion = new Vector3())
     {
