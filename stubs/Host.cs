@@ -131,7 +131,7 @@ namespace UnityEngine
         {
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
             GameObject copy = CopyTree(original, map);
-            foreach (KeyValuePair<Object, Object> pair in map.ToArray())
+            foreach (KeyValuePair<Object, Object> pair in map)
             {
                 if (pair.Key is Component c && !(c is Transform))
                 {

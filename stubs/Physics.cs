@@ -74,7 +74,8 @@ namespace UnityEngine
                 {
                     Collider a = all[i], b = all[j];
                     if (Vector3.Distance(a.transform.position, b.transform.position) > a.radius + b.radius) { continue; }
-                    bool enter = now.Add((a, b)) && !touching.Contains((a, b));
+                    now.Add((a, b));
+                    bool enter = !touching.Contains((a, b));
                     if (a.isTrigger || b.isTrigger)
                     {
                         if (enter) { Both("OnTriggerEnter", a, b, b, a); }
