@@ -97,11 +97,9 @@ public class BotSpawn : MonoBehaviour {
             {
                 DistanciaDelPlayer = Funciones.SacaDistancia(PlayerStatico.Player1.transform.position, gameObject.transform.position);
 
-                // Counts a wave on every 121-frame tick, even when the player is too far to spawn.
-                if (ParaOledas) { MostrarOleadas.Oleadas++; }
-
                 if (DistanciaDelPlayer < DistancaParaSpawn)
                 {
+                    if (ParaOledas) { MostrarOleadas.Oleadas++; }
                     if(MiSpawn != null)
                     {
                         Spawneado = Instantiate(MiSpawn, transform.position, transform.rotation);

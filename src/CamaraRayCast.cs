@@ -74,7 +74,7 @@ public class CamaraRayCast : MonoBehaviour
                             }
                             else if (TapHit.collider.gameObject.GetComponentInParent<Vida>() != null)
                             {
-                                LeDiGo = TapHit.collider.gameObject;
+                                LeDiGo = TapHit.collider.gameObject.GetComponentInParent<Vida>().gameObject;
                                 TapHit.collider.gameObject.GetComponentInParent<Vida>().MiVida -= Mivida.Ataque;
                             }
                             PosicionRayoLaser = TapHit.point;

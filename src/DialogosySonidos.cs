@@ -50,8 +50,7 @@ public class DialogosySonidos : MonoBehaviour {
     /// Invertir flag swap it in as the dialogue array. Both languages share RecibirLista.
     /// </summary>
     void Start() {
-        // Single slot that the Imprime methods append to. It starts null, and string concatenation
-        // treats null as empty.
+        // Single slot that each Imprime method empties and then fills with its own language's lines.
         Contenido = new string[1];
         yo = gameObject;
         MiText = GetComponent<Text>();
@@ -196,6 +195,7 @@ public class DialogosySonidos : MonoBehaviour {
     /// same order.
     /// </summary>
     public void ImprimeDialogos() {
+       Contenido[0] = "";
        for(int i = 0; i < MisDialogos.Length; i++) {
             if (MisDialogos[i] != null | MisDialogos[i] != string.Empty|MisDialogos[i] != " ") {
                 Contenido[0] = Contenido[0] + MisDialogos[i] + "\n";
@@ -209,6 +209,7 @@ public class DialogosySonidos : MonoBehaviour {
     }
 
     public void ImprimeDialogosIngles() {
+        Contenido[0] = "";
         for (int i = 0; i < MisDialogosIngles.Length; i++) {
             if (MisDialogosIngles[i] != null | MisDialogosIngles[i] != string.Empty | MisDialogosIngles[i] != " ") {
                 Contenido[0] = Contenido[0] + MisDialogosIngles[i] + "\n";

@@ -76,12 +76,11 @@ public class IAPRO : MonoBehaviour {
     {
 
         Actualizar++;
+        DistanciaDePosicion = Funciones.SacaDistancia(MiPosiciones[MiCantidad], transform.position);
         // Offsets and angles refresh only once every 121 physics steps; rotation below runs every
         // step using the last values.
         if (Actualizar>120)
         {
-            DistanciaDePosicion = Funciones.SacaDistancia(MiPosiciones[MiCantidad], transform.position);
-
             DistanciaExactaX= MiPosiciones[MiCantidad].x- transform.position.x;
             DistanciaExactaY = MiPosiciones[MiCantidad].y - transform.position.y;
             DistanciaExactaZ = MiPosiciones[MiCantidad].z - transform.position.z;
@@ -188,7 +187,7 @@ public class IAPRO : MonoBehaviour {
                 {
                     Destroy(this.gameObject, 0 * Time.deltaTime);
                 }
-                // MiCantidad can reach MiPosiciones.Length, so the next refresh indexes past the
+                // MiCantidad can reach MiPosiciones.Length, so the next step indexes past the
                 // array.
                 if (MiCantidad < MiPosiciones.Length)
                 {

@@ -91,7 +91,7 @@ public class BotTests : Escena
         ia.NombreTagBuscar = "Mision";
         ia.MiPosiciones = new Vector3[2];
         ia.LimiteParaPos = 50;
-        ia.LimiteParaCambiar = 121;
+        ia.LimiteParaCambiar = 10;
         ia.IrDialogo = 7;
         // The first refresh, at step 121, aims about 45 degrees to the left; the turn takes half a
         // degree a step.
@@ -101,8 +101,11 @@ public class BotTests : Escena
 
         for (int i = 0; i < 20000 && ia.MiCantidad == 0; i++) { Host.Frame(); }
         Assert.Equal(7, Dialogos.cantidad);
-        for (int i = 0; i < 20000 && bot != null; i++) { Host.Frame(); }
+        Assert.True(Funciones.SacaDistancia(mision.transform.position, bot.transform.position) < 50);
+        Vector3 ultima = bot.transform.position;
+        for (int i = 0; i < 20000 && bot != null; i++) { ultima = bot.transform.position; Host.Frame(); }
         Assert.True(bot == null);
+        Assert.True(ultima.magnitude < 50);
     }
 
     [Fact]

@@ -98,12 +98,10 @@ public class DialogoTests : Escena
         Directory.SetCurrentDirectory(Carpeta);
         try
         {
-            DialogosySonidos espanol = Objeto("Espanol").AddComponent<DialogosySonidos>();
-            espanol.MisDialogos = new[] { "hola", "adios" };
-            espanol.ImprimirDialogos = true;
-            DialogosySonidos ingles = Objeto("Ingles").AddComponent<DialogosySonidos>();
-            ingles.MisDialogosIngles = new[] { "hello", "bye" };
-            ingles.ImprimirDialogosIngles = true;
+            DialogosySonidos exportador = Objeto("Exportador").AddComponent<DialogosySonidos>();
+            exportador.MisDialogos = new[] { "hola", "adios" };
+            exportador.MisDialogosIngles = new[] { "hello", "bye" };
+            exportador.ImprimirDialogos = exportador.ImprimirDialogosIngles = true;
             DialogosySonidos lector = Objeto("Lector").AddComponent<DialogosySonidos>();
             lector.LeerDialogos = lector.InvertirDialogos = lector.LeerDialogosIngles = lector.InvertirDialogosIngles = true;
             Host.Frame();

@@ -63,7 +63,15 @@ public class DisparoTests : Escena
         Assert.False(linea.enabled);
         Assert.Null(sonido.playingClip);
 
+        // A wing without its own Vida hurts the bot's, and the bar follows the bot.
+        GameObject ala = Objeto("Ala", new Vector3(0, 20, 100));
+        ala.layer = 8;
+        Esfera(ala, 5);
+        ala.transform.parent = bot.transform;
+        Input.mousePosition = new Vector3(960, 727, 0);
         Click(1);
+        Assert.Equal(10f, bot.MiVida);
+        Assert.Equal(10f / 30f, barra.fillAmount, 4);
         Click(1);
         Assert.True(bot == null);
         Host.Frames(1999);

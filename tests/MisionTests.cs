@@ -141,7 +141,7 @@ public class MisionTests : Escena
     [Fact]
     public void WithoutAMissionANewAndLargerBatchFollowsWhenAllAreDeadAndWavesAreCounted()
     {
-        Jugador();
+        GameObject nave = Jugador(new Vector3(0, 0, 3000));
         Ajustes.BotSetearMinSpawn = 1;
         Ajustes.BotSetearMaxSpawn = 2;
         GameObject bot = Host.Prefab(Objeto("Bot"));
@@ -150,7 +150,12 @@ public class MisionTests : Escena
         BotSpawn spawn = Objeto("Spawn", new Vector3(0, 0, 100)).AddComponent<BotSpawn>();
         spawn.MiSpawn = bot;
         spawn.ParaOledas = true;
-        Host.Frames(121);
+        // Out of range nothing spawns and no wave is counted.
+        Host.Frames(300);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("Bot"));
+        Assert.Equal(0, MostrarOleadas.Oleadas);
+        nave.transform.position = new Vector3();
+        Host.Frame();
         GameObject primero = Assert.Single(GameObject.FindGameObjectsWithTag("Bot"));
         Assert.Equal(1, MostrarOleadas.Oleadas);
 
