@@ -81,7 +81,7 @@ public class BotSpawn : MonoBehaviour {
             if(MisionCoolVivos > 120)
             {
                 TodosMuertos();
-                // Mission advances only once every tracked spawn is destroyed or never created.
+                // Mission advances only once the whole batch is spawned and every spawn destroyed.
                 ComprobarMision(QueMisionDa);
                 MisionCoolVivos = 0;
             }
@@ -199,14 +199,14 @@ public class BotSpawn : MonoBehaviour {
     }
 
     /// <summary>
-    /// When every spawn is gone, rolls a new Limite and restarts the count so spawning begins
-    /// again.
+    /// When the whole batch is spawned and gone, rolls a new Limite unless it is defined, and
+    /// restarts the count so spawning begins again.
     /// </summary>
     public void RecargaComprobarMision()
     {
-        if (MisionVivos == 0)
+        if (MisionVivos == 0 && cantidad >= Limite)
         {
-            Limite = Random.Range(SetearCuracion.BotSetearMinSpawnStatic,SetearCuracion.BotSetearMaxSpawnStatic);
+            if (!DefinirSpawn) { Limite = Random.Range(SetearCuracion.BotSetearMinSpawnStatic,SetearCuracion.BotSetearMaxSpawnStatic); }
             MisionSpawns = new GameObject[Limite];
             cantidad = 0;
         }
@@ -214,8 +214,9 @@ public class BotSpawn : MonoBehaviour {
 
     public void ComprobarMision(int DameMision)
     {
-        if (MisionVivos == 0)
+        if (MisionVivos == 0 && cantidad >= Limite)
         {
+            HaySpawn = false;
             MisionesEventos.SiguienteMision(DameMision);
             DialogosySonidos.yo.GetComponent<DialogosySonidos>().ReproducirNuevo(EnMuerteDialogoSacar);
             // Destroys only the first object tagged "Mision".

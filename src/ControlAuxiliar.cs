@@ -19,7 +19,7 @@ public class ControlAuxiliar : MonoBehaviour {
         if (MiNave == null && PlayerStatico.Player1 != null) { MiNave = PlayerStatico.Player1.GetComponent<Nave>(); }
 
         if (MiToggle == null) { if (GetComponent<Toggle>() != null) { MiToggle = GetComponent<Toggle>(); } }
-        else { ElToggle(); }
+        else if (MiNave != null) { ElToggle(); }
 	}
 
     public void ElToggle()

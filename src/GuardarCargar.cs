@@ -31,26 +31,30 @@ public static class SaveLoad {
         if (File.Exists(Application.persistentDataPath + "/savedGames.gd")) {
             FileStream file = File.Open(Application.persistentDataPath + "/savedGames.gd", FileMode.Open);
             BinaryReader reader = new BinaryReader(file);
+            // A file too short for these reads still gets closed.
+            try {
+                Vida.VidaParaCargar = reader.ReadSingle();
 
-            Vida.VidaParaCargar = reader.ReadSingle();
-
-            MisionActiva.CargarMisionActual = reader.ReadInt32();
-            MisionActiva.CargarMisionMaxima = reader.ReadInt32();
-            Nave.CargarVx = reader.ReadSingle();
-            Nave.CargarVy = reader.ReadSingle();
-            Nave.CargarVz = reader.ReadSingle();
-            GuardarCargar.Dialogo = reader.ReadInt32();
-            // The dialogue index is passed through a flag, and GuardarCargar.Update plays it on a
-            // later frame.
-            GuardarCargar.DialogoListo = true;
-            Nave.MundoNumeralCargado = reader.ReadInt32();
-            RecopilarParaGuardado.PartidaVieja = reader.ReadBoolean();
-            DialogosySonidos.idioma = reader.ReadInt32();
-            Vida.CargaVida = true;
-            Nave.DetonarCargarPos = true;
-            MisionActiva.CargarMision = true;
-            reader.Close();
-            file.Close();
+                MisionActiva.CargarMisionActual = reader.ReadInt32();
+                MisionActiva.CargarMisionMaxima = reader.ReadInt32();
+                Nave.CargarVx = reader.ReadSingle();
+                Nave.CargarVy = reader.ReadSingle();
+                Nave.CargarVz = reader.ReadSingle();
+                GuardarCargar.Dialogo = reader.ReadInt32();
+                // The dialogue index is passed through a flag, and GuardarCargar.Update plays it on a
+                // later frame.
+                GuardarCargar.DialogoListo = true;
+                Nave.MundoNumeralCargado = reader.ReadInt32();
+                RecopilarParaGuardado.PartidaVieja = reader.ReadBoolean();
+                DialogosySonidos.idioma = reader.ReadInt32();
+                Vida.CargaVida = true;
+                Nave.DetonarCargarPos = true;
+                MisionActiva.CargarMision = true;
+            }
+            finally {
+                reader.Close();
+                file.Close();
+            }
         }
     }
 }

@@ -73,12 +73,14 @@ public class IAATACA : MonoBehaviour {
         // moment, so the range check can use a distance up to 120 frames old.
         CoolAliado = CoolAliado + 1;
         if (CoolAliado > 120) {
-            // With no tagged objects, Range(0, 0) returns 0 and indexing the empty array throws.
+            // With no tagged objects left, the last target, now destroyed, stays and nothing is fired.
             BotsRojos = GameObject.FindGameObjectsWithTag("Bot"); ;
             // Integer Random.Range excludes the upper bound, so the index stays inside the array.
             BotNumeral = UnityEngine.Random.Range(0, BotsRojos.Length);
+            if (BotsRojos.Length > 0) {
                 LaDistancia = Funciones.SacaDistancia(BotsRojos[BotNumeral].transform.position, gameObject.transform.position);
                 ElTarg = BotsRojos[BotNumeral];
+            }
             CoolAliado = 0;
         }
             // A destroyed target compares equal to null in Unity, which stops firing until the
@@ -259,8 +261,10 @@ public class IAATACA : MonoBehaviour {
         if (CoolAliado > 120) {
             BotsRojos = GameObject.FindGameObjectsWithTag("BotAliado"); ;
             BotNumeral = UnityEngine.Random.Range(0, BotsRojos.Length);
-            LaDistancia = Funciones.SacaDistancia(BotsRojos[BotNumeral].transform.position, gameObject.transform.position);
-            ElTarg = BotsRojos[BotNumeral];
+            if (BotsRojos.Length > 0) {
+                LaDistancia = Funciones.SacaDistancia(BotsRojos[BotNumeral].transform.position, gameObject.transform.position);
+                ElTarg = BotsRojos[BotNumeral];
+            }
             CoolAliado = 0;
         }
         if (ElTarg != null) {

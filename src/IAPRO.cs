@@ -58,9 +58,7 @@ public class IAPRO : MonoBehaviour {
         {
             if (Mision==null)
             {
-                // The check uses the "Mision" tag but the lookup uses NombreTagBuscar; a null
-                // result from the second throws here.
-                if(GameObject.FindGameObjectWithTag("Mision")!=null)
+                if(GameObject.FindGameObjectWithTag(NombreTagBuscar)!=null)
                 {
                     Mision = GameObject.FindGameObjectWithTag(NombreTagBuscar);
                     MiPosiciones[0] = Mision.transform.position;
@@ -241,7 +239,7 @@ public class IAPRO : MonoBehaviour {
 
         // Beyond 100 units the ship snaps to face the player while keeping its current roll;
         // closer in it only spins.
-        if (DistanciaDelPlayer1 >= 100)
+        if (DistanciaDelPlayer1 >= 100 && PlayerStatico.Player1 != null)
         {
             transform.rotation = Funciones.SacaGrados(PlayerStatico.Player1.transform.position, transform.position) * Quaternion.Euler(0, 0, transform.rotation.eulerAngles.z);
         }

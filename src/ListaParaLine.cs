@@ -27,6 +27,7 @@ public class ListaParaLine : MonoBehaviour
             MiLine = this.GetComponent<LineRenderer>();
         }
 
+        if (MisPosiciones == null) { MisPosiciones = new Vector3[Cantidad]; }
         verPos = MisPosiciones;
         MiLine.loop = (true);
 
@@ -69,12 +70,12 @@ public class ListaParaLine : MonoBehaviour
 
     public static void RecargaLines(GameObject obj)
     {
-        // Writes one position per call in a ring; when the index reaches the end it resets without
-        // writing.
+        // Writes one position per call in a ring, going back to the first after the last.
         if(Recarga< MisPosiciones.Length)
         {
             MisPosiciones[Recarga] = obj.transform.position;
             Recarga += 1;
+            if (Recarga == MisPosiciones.Length) { Recarga = 0; }
         }
         else
         {

@@ -374,7 +374,12 @@ public class MisionesEventos : MonoBehaviour
     {
         if (MisionActiva.CualMisionStatic == 8 && !DetonaMision)
         {
-            // Uses MiRay from an earlier Linecast; if none ran, the point is the default origin.
+            // Uses MiRay from an earlier Linecast that hit; if none did, probes as Mision1 does.
+            if (MiRay.collider == null)
+            {
+                transform.position = new Vector3(Random.Range(-DR, DR), 20000, Random.Range(-DR, DR));
+                Physics.Linecast(transform.position, new Vector3(transform.position.x, -5000, transform.position.z), out MiRay);
+            }
             Instanteado = Instantiate(ObjetosDeMisionStatic[MisionActiva.CualMisionStatic], MiRay.point + new Vector3(0, 0, 0), ObjetosDeMisionStatic[MisionActiva.CualMisionStatic].transform.rotation);
             Instanteado.transform.parent = MiMundo.transform;
             Spawneo = "HOT" + 8;

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine, which is not on these machines: the objects, components and
-// transforms that the game's scripts use. As in Unity, == takes a destroyed object for null.
+// transforms that the game's scripts use. As in Unity, == takes a destroyed object for null, and a
+// destroyed object's transform can no longer be reached.
 using System;
 using System.Collections.Generic;
 
@@ -51,10 +52,11 @@ namespace UnityEngine
         {
             this.name = name;
             Host.objects.Add(this);
-            transform = AddComponent<Transform>();
+            own = AddComponent<Transform>();
         }
 
-        public Transform transform { get; private set; }
+        internal readonly Transform own;
+        public Transform transform { get { if (destroyed) { throw new NullReferenceException(name + " has been destroyed"); } return own; } }
         public bool activeSelf { get { return active; } }
 
         /// <summary>In the scene (not destroyed, not part of a prefab) and active with all its parents.</summary>

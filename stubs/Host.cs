@@ -108,12 +108,11 @@ namespace UnityEngine
 
         static void Kill(Object obj)
         {
-            obj.destroyed = true;
             if (obj is GameObject go)
             {
-                foreach (Transform child in go.transform.children.ToArray()) { Kill(child.gameObject); }
+                foreach (Transform child in go.own.children.ToArray()) { Kill(child.gameObject); }
                 foreach (Component c in go.components) { c.destroyed = true; components.Remove(c); }
-                if (!(go.transform.par is null)) { go.transform.par.children.Remove(go.transform); }
+                if (!(go.own.par is null)) { go.own.par.children.Remove(go.own); }
                 objects.Remove(go);
             }
             else if (obj is Component comp)
@@ -121,6 +120,7 @@ namespace UnityEngine
                 comp.gameObject.components.Remove(comp);
                 components.Remove(comp);
             }
+            obj.destroyed = true;
         }
 
         /// <summary>

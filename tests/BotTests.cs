@@ -34,6 +34,24 @@ public class BotTests : Escena
     }
 
     [Fact]
+    public void AlliesAndEnemiesWhoseTargetsAreAllGoneHoldTheirFire()
+    {
+        foreach (bool aliado in new[] { true, false })
+        {
+            Vaciar();
+            IAATACA tirador = Tirador("Tirador", new Vector3(), aliado);
+            tirador.AtacaOtrosBots = true;
+            IAATACA blanco = Tirador("Blanco", new Vector3(0, 0, 50), !aliado);
+            blanco.enabled = false;
+            Host.Frames(121);
+            Assert.Same(blanco.gameObject, tirador.ElTarg);
+            Object.Destroy(blanco.gameObject);
+            Host.Frames(121);
+            Assert.True(tirador.ElTarg == null);
+        }
+    }
+
+    [Fact]
     public void WithAtacaOtrosBotsAnEnemyFiresAtAlliesAndItsMissesPassBeside()
     {
         Vida jugador = Jugador(new Vector3(80, 0, 0)).GetComponent<Vida>();
@@ -75,6 +93,12 @@ public class BotTests : Escena
         Quaternion antes = ia.transform.rotation;
         Host.Frame();
         Cerca(antes * Quaternion.Euler(3, 0, 3) * new Vector3(0, 0, 1), Adelante(ia.transform), 0.001f);
+
+        // A player destroyed while far is no longer faced.
+        nave.transform.position = new Vector3(500, 0, 0);
+        Host.Frames(61);
+        Object.Destroy(nave);
+        Host.Frames(2);
     }
 
     [Fact]
@@ -88,11 +112,14 @@ public class BotTests : Escena
         bot.AddComponent<IAFORCE>().Maxi = 300;
         IAPRO ia = bot.AddComponent<IAPRO>();
         ia.EnPosiciones = ia.IrRegresar = ia.AlSalirDialogosPos = true;
-        ia.NombreTagBuscar = "Mision";
+        ia.NombreTagBuscar = "Base";
         ia.MiPosiciones = new Vector3[2];
         ia.LimiteParaPos = 50;
         ia.LimiteParaCambiar = 10;
         ia.IrDialogo = 7;
+        // A "Mision" object alone is not the mark.
+        Host.Frames(5);
+        mision.tag = "Base";
         // The first refresh, at step 121, aims about 45 degrees to the left; the turn takes half a
         // degree a step.
         Host.Frames(215);

@@ -57,13 +57,14 @@ public class MisionTests : Escena
         Cerca(nave.transform.position, detector.MiLine.GetPosition(0));
         Cerca(uno.transform.position, detector.MiLine.GetPosition(1));
 
+        Vector3 suelo = uno.transform.position - new Vector3(0, 2000, 0);
         Dialogos.CualLeguanje(1);
         MisionActiva.EnviarmeLaMision(8);
         MisionActiva.EnviarmeLaDialogo(3);
         Host.Frames(2);
         GameObject ocho = Assert.Single(GameObject.FindGameObjectsWithTag("Mision"));
         Assert.Equal("Mision8(Clone)", ocho.name);
-        Cerca(uno.transform.position - new Vector3(0, 2000, 0), ocho.transform.position, 0.1f);
+        Cerca(suelo, ocho.transform.position, 0.1f);
         Assert.Equal("You are in\nZone 0-3 (JUSTICA)", zona.text);
         Assert.Equal("Mission in\nZone 0-3", mision.text);
         Assert.Equal("Oleadas: 0", oleadas.text);
@@ -100,6 +101,15 @@ public class MisionTests : Escena
         GameObject siete = Assert.Single(GameObject.FindGameObjectsWithTag("Mision"));
         Assert.Equal(new Vector3(), siete.transform.position);
         Assert.Equal(99.99f, jugador.GetComponent<Vida>().MiVida, 3);
+
+        // Mission 8 in a world that never probed for mission 1 lands on its ground.
+        Vaciar();
+        Jugador();
+        Mundo("Mundo4", ObjetosDeMision());
+        MisionActiva.EnviarmeLaMision(8);
+        Host.Frames(2);
+        GameObject ocho = Assert.Single(GameObject.FindGameObjectsWithTag("Mision"));
+        Assert.Equal(100000f, Vector3.Distance(new Vector3(0, -100010, 0), ocho.transform.position), 0);
     }
 
     [Fact]
@@ -136,6 +146,31 @@ public class MisionTests : Escena
         Assert.Equal(3, MisionActiva.CualMisionStatic);
         Assert.Equal(20, Dialogos.cantidad);
         Assert.True(mision == null);
+    }
+
+    [Fact]
+    public void AMissionSpawnerAdvancesOnlyAfterItsWholeBatchAndOnlyOnce()
+    {
+        Jugador();
+        Ajustes.BotSetearMinSpawn = 2;
+        Ajustes.BotSetearMaxSpawn = 3;
+        BotSpawn spawn = Objeto("Spawn", new Vector3(0, 0, 100)).AddComponent<BotSpawn>();
+        spawn.ParaMision = true;
+        spawn.MiSpawn = Host.Prefab(Objeto("Bot"));
+        spawn.QueMisionDa = 3;
+        Objeto("Primera").tag = "Mision";
+        Objeto("Segunda").tag = "Mision";
+        Host.Frames(121);
+        Object.Destroy(spawn.MisionSpawns[0]);
+        Host.Frames(120);
+        Assert.Equal(0, MisionActiva.CualMisionStatic);
+
+        Host.Frame();
+        Object.Destroy(spawn.MisionSpawns[1]);
+        Host.Frames(121);
+        Assert.Equal(3, MisionActiva.CualMisionStatic);
+        Host.Frames(363);
+        Assert.Single(GameObject.FindGameObjectsWithTag("Mision"));
     }
 
     [Fact]

@@ -138,6 +138,7 @@ public class MundoTests : Escena
     {
         LineRenderer linea = Objeto("Linea").AddComponent<LineRenderer>();
         linea.gameObject.AddComponent<ListaParaLine>();
+        Host.Frame();
         GameObject[] puntos = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
