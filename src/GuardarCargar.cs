@@ -10,18 +10,18 @@ public static class SaveLoad {
 
         FileStream file = File.Create(Application.persistentDataPath + "/savedGames.gd");
         BinaryWriter writer = new BinaryWriter(file);
-        writer.Write((float)RecopilarParaGuardado.VidaGuardar);
+        writer.Write(RecopilarParaGuardado.VidaGuardar);
 
-        writer.Write((int)RecopilarParaGuardado.MisionActualGuardar);
-        writer.Write((int)RecopilarParaGuardado.MisionMaximaGuardar);
-        writer.Write((float)RecopilarParaGuardado.PosicionGuardar.x);
-        writer.Write((float)RecopilarParaGuardado.PosicionGuardar.y);
-        writer.Write((float)RecopilarParaGuardado.PosicionGuardar.z);
-        writer.Write((int)RecopilarParaGuardado.DialogoGuardar);
-        writer.Write((int)MisionesEventos.MundoCargar);
+        writer.Write(RecopilarParaGuardado.MisionActualGuardar);
+        writer.Write(RecopilarParaGuardado.MisionMaximaGuardar);
+        writer.Write(RecopilarParaGuardado.PosicionGuardar.x);
+        writer.Write(RecopilarParaGuardado.PosicionGuardar.y);
+        writer.Write(RecopilarParaGuardado.PosicionGuardar.z);
+        writer.Write(RecopilarParaGuardado.DialogoGuardar);
+        writer.Write(MisionesEventos.MundoCargar);
         // Set before writing, so every saved file is marked as an existing game.
         RecopilarParaGuardado.PartidaVieja = true;
-        writer.Write((bool)RecopilarParaGuardado.PartidaVieja);
+        writer.Write(RecopilarParaGuardado.PartidaVieja);
         writer.Write(DialogosySonidos.idioma);
         writer.Close();
         file.Close();

@@ -39,7 +39,7 @@ public class InsertarDialogosSonidos : MonoBehaviour {
         // are tried and missing ones keep their old slot.
         for(int i=0;i<SonidosInsertar.Length;i++)
         {
-            if((AudioClip) Resources.Load("Sonido/MP3/"+NombreCargar+i, typeof(AudioClip)) != null)
+            if(Resources.Load("Sonido/MP3/"+NombreCargar+i, typeof(AudioClip)) != null)
             {
                 SonidosInsertar[i] = (AudioClip)Resources.Load("Sonido/MP3/" + NombreCargar+i, typeof(AudioClip));
             }

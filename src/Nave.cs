@@ -95,8 +95,8 @@ public class Nave : MonoBehaviour
                     // -0.5..0.5; at the centre there is no turn.
                     Qz = Input.mousePosition.x / Camera.main.pixelRect.width;
                     Qx = Input.mousePosition.y / Camera.main.pixelRect.height;
-                    Qz -= (float)0.5;
-                    Qx -= (float)0.5;
+                    Qz -= 0.5f;
+                    Qx -= 0.5f;
                 }
                 else
                 {
@@ -112,8 +112,8 @@ public class Nave : MonoBehaviour
                 {
                     Qz = Input.mousePosition.x / Camera.main.pixelRect.width;
                     Qx = Input.mousePosition.y / Camera.main.pixelRect.height;
-                    Qz -= (float)0.5;
-                    Qx -= (float)0.5;
+                    Qz -= 0.5f;
+                    Qx -= 0.5f;
                 }
                 else 
                 {
