@@ -40,10 +40,7 @@ public class MiFlare : MonoBehaviour {
 
     public float Titilar(float Mini, float Maxi)
     {
-        float bh;
-        bh = Random.Range(Mini, Maxi);
-
-        return bh;
+        return Random.Range(Mini, Maxi);
     }
 
     public float Transitar(float Mini,float Maxi,float limin,float limmax)
