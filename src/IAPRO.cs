@@ -30,7 +30,7 @@ public class IAPRO : MonoBehaviour {
     public float alineamientoEnX;
     float DistanciaExactaX, DistanciaExactaY, DistanciaExactaZ;
     float medidorexplosion;
-    float TotalDeXZ, TotalDeYX;
+    float TotalDeXZ, TotalDeXYZ;
     float relacionXY, relacionZX;
     public float FormulaExactaX, FormulaExactaY,FormulaExactaZ;
     float EstabilizarGradosX;
@@ -114,7 +114,7 @@ public class IAPRO : MonoBehaviour {
             // the division below yields NaN.
             TotalDeXZ = (DistanciaExactaX * Nx + DistanciaExactaZ * Nz);
 
-            TotalDeYX = (DistanciaExactaY * Ny + DistanciaExactaZ * Nz + DistanciaExactaX * Nx);
+            TotalDeXYZ = (DistanciaExactaY * Ny + DistanciaExactaZ * Nz + DistanciaExactaX * Nx);
 
             relacionXY = (DistanciaExactaY + DistanciaExactaX);
 
@@ -126,9 +126,9 @@ public class IAPRO : MonoBehaviour {
 
             // Pitch is Y's share of the summed absolute offsets times -90, so a target straight
             // above gives -90 (nose up).
-            FormulaExactaY = (-((DistanciaExactaY * 100 / TotalDeYX) / 100) * 720 / 8);
+            FormulaExactaY = (-((DistanciaExactaY * 100 / TotalDeXYZ) / 100) * 720 / 8);
 
-            FormulaExactaZ = (((DistanciaExactaZ * 100 / TotalDeYX) / 100) * 360 / 4);
+            FormulaExactaZ = (((DistanciaExactaZ * 100 / TotalDeXYZ) / 100) * 360 / 4);
 
             alineamientoEnX = ((90 - FormulaExactaZ) * Nx);
 
