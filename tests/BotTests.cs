@@ -19,7 +19,7 @@ public class BotTests : Escena
     }
 
     [Fact]
-    public void Job12_EnemiesFireAtThePlayerAndAlliesAtBots()
+    public void EnemiesFireAtThePlayerAndAlliesAtBots()
     {
         Vida jugador = Jugador(new Vector3(80, 0, 0)).GetComponent<Vida>();
         jugador.MiVida = 1000;

@@ -6,7 +6,7 @@ using Xunit;
 public class DialogoTests : Escena
 {
     [Fact]
-    public void Job6_LinesShowWithTheirVoiceInEitherLanguage()
+    public void LinesShowWithTheirVoiceInEitherLanguage()
     {
         GameObject nave = Jugador();
         AudioSource voz = nave.GetComponent<AudioSource>();
@@ -92,7 +92,7 @@ public class DialogoTests : Escena
     }
 
     [Fact]
-    public void Job7_DialogueIsWrittenToItsFileAndReadBackAsTheLines()
+    public void DialogueIsWrittenToItsFileAndReadBackAsTheLines()
     {
         string antes = Directory.GetCurrentDirectory();
         Directory.SetCurrentDirectory(Carpeta);

@@ -33,7 +33,7 @@ public class DisparoTests : Escena
     }
 
     [Fact]
-    public void Job11_EachClickHurtsTheBotOnceDrawsTheLaserWithSoundAndTheLastOneDestroysIt()
+    public void EachClickHurtsTheBotOnceDrawsTheLaserWithSoundAndTheLastOneDestroysIt()
     {
         Jugador(new Vector3(0, -5, 0)).GetComponent<Vida>().Ataque = 10;
         Vida bot = Blanco(new Vector3(0, 0, 100), 30);
@@ -110,7 +110,7 @@ public class DisparoTests : Escena
     }
 
     [Fact]
-    public void Job13_ThePlayerBarIsLifeOverFullLife()
+    public void ThePlayerBarIsLifeOverFullLife()
     {
         GameObject nave = Jugador();
         nave.GetComponent<Vida>().MiVida = 200;

@@ -19,7 +19,7 @@ public class MisionTests : Escena
     }
 
     [Fact]
-    public void Job8_TheWorldShowsItsLabelsSpawnsItsMissionOnceAndTheDetectorPointsAtIt()
+    public void TheWorldShowsItsLabelsSpawnsItsMissionOnceAndTheDetectorPointsAtIt()
     {
         GameObject nave = Jugador();
         nave.AddComponent<LineRenderer>();
@@ -113,7 +113,7 @@ public class MisionTests : Escena
     }
 
     [Fact]
-    public void Job9_TheSpawnerMakesItsBatchAndItsDeathStartsTheNextMission()
+    public void TheSpawnerMakesItsBatchAndItsDeathStartsTheNextMission()
     {
         Jugador();
         Ajustes.BotSetearMinSpawn = 2;
@@ -204,7 +204,7 @@ public class MisionTests : Escena
     }
 
     [Fact]
-    public void Job10_TheHealingZoneHealsEachStepAndAdvancesMissionFive()
+    public void TheHealingZoneHealsEachStepAndAdvancesMissionFive()
     {
         GameObject nave = Jugador(new Vector3(0, 0, -50));
         Ajustes.Curacion = 2;

@@ -6,7 +6,7 @@ using Xunit;
 public class MundoTests : Escena
 {
     [Fact]
-    public void Job14_PlainsRegisterWithCellsThatBuildThemNearThePlayerAndRemoveThemAfter()
+    public void PlainsRegisterWithCellsThatBuildThemNearThePlayerAndRemoveThemAfter()
     {
         GameObject nave = Jugador();
         GameObject mundo = Mundo("Mundo1");
@@ -69,7 +69,7 @@ public class MundoTests : Escena
     }
 
     [Fact]
-    public void Job15_AWorldSetsItsSkyAndItsPortalTakesTheShipToTheNextWorld()
+    public void AWorldSetsItsSkyAndItsPortalTakesTheShipToTheNextWorld()
     {
         Jugador();
         Light sol = Objeto("Sol").AddComponent<Light>();
@@ -109,7 +109,7 @@ public class MundoTests : Escena
     }
 
     [Fact]
-    public void Job16_TheToggleSwitchesPostProcessingOrShowsAndHidesItsObject()
+    public void TheToggleSwitchesPostProcessingOrShowsAndHidesItsObject()
     {
         GameObject post = Objeto("Post");
         post.AddComponent<PostProParaTodos>();
@@ -134,7 +134,7 @@ public class MundoTests : Escena
     }
 
     [Fact]
-    public void Job17_TheLineLoopsThroughTheTaggedObjectsAndCanBeReloadedOrCleared()
+    public void TheLineLoopsThroughTheTaggedObjectsAndCanBeReloadedOrCleared()
     {
         LineRenderer linea = Objeto("Linea").AddComponent<LineRenderer>();
         linea.gameObject.AddComponent<ListaParaLine>();

@@ -6,7 +6,7 @@ using Xunit;
 public class PartidaTests : Escena
 {
     [Fact]
-    public void Job5_EveryHundredAndFiftyFirstFrameSavesAndTheNextStartContinues()
+    public void EveryHundredAndFiftyFirstFrameSavesAndTheNextStartContinues()
     {
         GameObject nave = Jugador();
         nave.GetComponent<Vida>().MiVida = 80;

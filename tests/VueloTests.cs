@@ -5,7 +5,7 @@ using Xunit;
 public class VueloTests : Escena
 {
     [Fact]
-    public void Job1_KeysChangeSpeedTheShipMovesAndTheHeldMouseTurnsIt()
+    public void KeysChangeSpeedTheShipMovesAndTheHeldMouseTurnsIt()
     {
         GameObject nave = Jugador();
         Text texto = Objeto("Vz").AddComponent<Text>();
@@ -38,7 +38,7 @@ public class VueloTests : Escena
     }
 
     [Fact]
-    public void Job2_TiltButtonsToggleAndTwoFingersFlyThePhone()
+    public void TiltButtonsToggleAndTwoFingersFlyThePhone()
     {
         GameObject nave = Jugador();
         Nave.ParaCelular = true;
@@ -70,7 +70,7 @@ public class VueloTests : Escena
     }
 
     [Fact]
-    public void Job3_CinematicFlightDrivesSpeedAndHidesTheCursor()
+    public void CinematicFlightDrivesSpeedAndHidesTheCursor()
     {
         Cursor.visible = true;
         CineMateca cine = Objeto("Cine").AddComponent<CineMateca>();
@@ -86,7 +86,7 @@ public class VueloTests : Escena
     }
 
     [Fact]
-    public void Job4_RunningIntoARockReversesSpeedAndKeepsATenth()
+    public void RunningIntoARockReversesSpeedAndKeepsATenth()
     {
         GameObject nave = Jugador();
         nave.AddComponent<EnColision>();
